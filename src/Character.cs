@@ -1,0 +1,55 @@
+public enum CharacterName
+{
+    MrBlöbberssön,
+    MrNicePersonality,
+    Squid1,
+    Blank,
+    SailorPete,
+    Alicia,
+    Butler,
+    MarcelMetzinger,
+    LoFat,
+    Muru,
+    Vamp,
+    Sviivooja220,
+    OG,
+    Landlord,
+    MobRoss,
+    Prototyyppi,
+    Matti,
+}
+
+public enum TraitType
+{
+    Tentacle,
+    Smoking,
+    Invisible,
+    Introvert,
+    Extrovert,
+    Cleaner,
+    Humanoid,
+    Plant,
+    Vampire,
+    Artistic,
+    Robot,
+    WaterLover,
+    PlantLover,
+    Poor,
+    Cubist,
+    Cubistic,
+    Attractive,
+    Messy,
+    Clean,
+    Tidy,
+    Oriental,
+    Reckless
+}
+public enum EventType
+{
+    CleaningDay,
+    Romance,
+    WaterDamage,
+    Party,
+    RentRaise,
+    CookingNight
+}
