@@ -64,9 +64,7 @@ public class RuleTests
         Play.StartWithEvent("Water damage! Who two takes care of it?",
             CharacterName.MrBlöbberssön, CharacterName.SailorPete, CharacterName.Matti);
 
-        Play.ClickResident(CharacterName.MrBlöbberssön);
-        Play.ClickResident(CharacterName.SailorPete);
-        Play.Click(Play.Shown<EventResultsView>().CloseButton);
+        PlayEvent(CharacterName.MrBlöbberssön, CharacterName.SailorPete);
 
         Assert.Equal("Health: 0 / 5", GameManager.Instance.HealthCounter.text);
         Assert.Equal("Game Over! Points: 4", Play.InfoBox.Text.text);
