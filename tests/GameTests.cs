@@ -21,6 +21,19 @@ public class GameTests
     }
 
     [Fact]
+    public void LoadingTheSceneAgainKeepsTheRunningGame()
+    {
+        Scene.Load();
+        var community = GameManager.CommunityManager;
+        Play.MoveIn(CharacterName.Vamp);
+
+        UnityEngine.Object.Instantiate(GameManager.Instance.gameObject).SendMessage("Awake");
+
+        Assert.Same(community, GameManager.CommunityManager);
+        Assert.Equal(CharacterName.Vamp, Play.Residents.Single().Character.Name);
+    }
+
+    [Fact]
     public void ChoosingACandidateMovesThemInOnlyOnce()
     {
         Scene.Load();
