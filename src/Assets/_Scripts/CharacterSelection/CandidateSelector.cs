@@ -45,7 +45,7 @@ public class CandidateSelector : MonoBehaviour
         // No one currently in the community, we need to generate the first character manually
         if (GameManager.CommunityManager.CurrentResidents().Count == 0)
         {
-            min = 4;
+            min = MaxCandidates;
         }
         while (charactersList.Count > min) {
             charactersList.RemoveAt(random.Next(0, charactersList.Count));
